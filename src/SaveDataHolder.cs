@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SaveDataHolder : MonoBehaviour
+{
+    public static GameSaveData loadedGameData;
+}
