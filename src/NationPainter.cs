@@ -227,7 +227,7 @@ public class NationPainter : MonoBehaviour {
                 }
             }
 
-            if (Input.GetMouseButtonDown(1) && card.nextTurn && !isUniting) { //player has picked a non-barbarian nation to unite
+            if (Input.GetMouseButtonDown(1) && card.nextTurn && !card.isUniting) { //player has picked a non-barbarian nation to unite
                 if (tilemap.HasTile(tilePos) && tileMan.tileDataDict.TryGetValue(tilePos, out tileData)) {
                     if (tileData.kingdomIndex != 0) {
                         pickedNation = tileData.kingdomIndex;

@@ -105,7 +105,7 @@ public class SaveManager : MonoBehaviour
     }
     public void SaveGameToFile()
     {
-        fileName = "/autosave/" + saveName.text;
+        fileName = "/" + saveName.text;
 
         var gameSave = new GameSaveData();
         gameSave.map = SceneManager.GetActiveScene().name;
@@ -210,7 +210,7 @@ public class SaveManager : MonoBehaviour
 
         if (Directory.Exists(folderPath))
         {
-            string[] txtFiles = Directory.GetFiles(folderPath, "autosave/*" + dataFiles);
+            string[] txtFiles = Directory.GetFiles(folderPath, "*" + dataFiles);
             foreach (string txtFile in txtFiles)
             {
                 string connectFileSave = Path.GetFileNameWithoutExtension(txtFile);
@@ -222,7 +222,7 @@ public class SaveManager : MonoBehaviour
     }
     public void SaveGameWithBackup()
     {
-        fileName = "/ssave/" + saveName.text;
+        fileName = "/" + saveName.text;
 
         var gameSave = new GameSaveData();
         gameSave.map = SceneManager.GetActiveScene().name;
@@ -346,7 +346,7 @@ public class SaveManager : MonoBehaviour
     }
     public void SaveGameAsCopy()
     {
-        fileName = "/quicksave/" + saveName.text;
+        fileName = "/" + saveName.text;
 
         var gameSave = new GameSaveData();
         gameSave.map = SceneManager.GetActiveScene().name;
@@ -455,7 +455,7 @@ public class SaveManager : MonoBehaviour
     }
     public void SaveGameAsNew()
     {
-        fileName = "/tempsave/" + saveName.text;
+        fileName = "/" + saveName.text;
 
         var gameSave = new GameSaveData();
         gameSave.map = SceneManager.GetActiveScene().name;

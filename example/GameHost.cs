@@ -1,0 +1,257 @@
+// Plays the engine's part for a player: runs the frames and turns typed commands into that frame's
+// input, button clicks and field values (the commands are listed in the README).
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using App.Text;
+using TMPro;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using UnityEngine.Tilemaps;
+using UnityEngine.UI;
+
+public class GameHost
+{
+    static readonly CultureInfo Invariant = CultureInfo.InvariantCulture;
+
+    // What the first frame, at the main menu, logged.
+    public string Output { get; }
+
+    public GameHost(string dataDir)
+    {
+        Application.persistentDataPath = dataDir;
+        Application.quitRequested = false;
+        SaveDataHolder.loadedGameData = null;
+        Engine.Exceptions.Clear();
+        Engine.SceneBuilder = Scenes.Build;
+        Engine.LoadScene(StringTable.bkd());
+        Output = Capture(Engine.Frame);
+    }
+
+    public string Run(string line)
+    {
+        string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0) return "";
+        try
+        {
+            return Capture(() => Do(words[0], words.Skip(1).ToArray()));
+        }
+        catch (Exception e) when (e is FormatException || e is ArgumentException || e is InvalidOperationException || e is IndexOutOfRangeException)
+        {
+            return "? " + e.Message + "\n";
+        }
+    }
+
+    // The scene's component of that type, active or not.
+    public T Get<T>()
+    {
+        return Engine.SceneObjects.SelectMany(g => g.GetComponents<T>()).FirstOrDefault();
+    }
+
+    void Do(string command, string[] args)
+    {
+        switch (command)
+        {
+            case "call":
+                Call(args[0], args.Skip(1).ToArray());
+                Engine.Frame();
+                break;
+            case "press":
+                string label = string.Join(" ", args);
+                Button button = Active().Select(g => g.GetComponent<Button>())
+                    .FirstOrDefault(b => b != null && b.GetComponentInChildren<Text>()?.text == label)
+                    ?? throw new ArgumentException("no button shows " + label);
+                EventSystem.current.pointerOverUI = true;
+                button.onClick.Invoke();
+                Engine.Frame();
+                break;
+            case "set":
+                SetValue(Named(args[0]), string.Join(" ", args.Skip(1)));
+                Engine.Frame();
+                break;
+            case "key":
+                Input.PressKey(Enum.Parse<KeyCode>(args[0], true));
+                Engine.Frame();
+                break;
+            case "axis":
+                Input.SetAxis(string.Join(" ", args.Take(args.Length - 1)), Number(args[^1]));
+                Engine.Frame();
+                break;
+            case "click":
+                MouseFrame(int.Parse(args[0]), int.Parse(args[1]), int.Parse(args[2]), true);
+                break;
+            case "drag":
+                Drag(int.Parse(args[0]), int.Parse(args[1]), int.Parse(args[2]), int.Parse(args[3]), int.Parse(args[4]));
+                break;
+            case "point":
+                Point(Named(args[0]), Number(args[1]), Number(args[2]));
+                Engine.Frame();
+                break;
+            case "frames":
+                for (int i = int.Parse(args[0]); i > 0; i--) Engine.Frame();
+                break;
+            case "show":
+                Show();
+                break;
+            case "map":
+                Map();
+                break;
+            default:
+                throw new ArgumentException("unknown command " + command);
+        }
+    }
+
+    void Call(string target, string[] args)
+    {
+        string[] parts = target.Split('.');
+        object component = Engine.SceneObjects.SelectMany(g => g.GetComponents<Component>()).FirstOrDefault(c => c.GetType().Name == parts[0])
+            ?? throw new ArgumentException("no " + parts[0] + " in this scene");
+        MethodInfo method = component.GetType().GetMethods().FirstOrDefault(m => m.Name == parts[1] && m.GetParameters().Length == args.Length)
+            ?? throw new ArgumentException("no " + target + " taking " + args.Length + " arguments");
+        object[] values = method.GetParameters().Select((p, i) => Convert(args[i], p.ParameterType)).ToArray();
+        object result = method.Invoke(component, values);
+        if (result is int || result is float || result is bool || result is string) Console.WriteLine("= " + result);
+    }
+
+    static object Convert(string text, Type type)
+    {
+        if (type == typeof(Color)) return Colour(text);
+        if (type == typeof(Vector3Int))
+        {
+            int[] xy = text.Split(',').Select(int.Parse).ToArray();
+            return new Vector3Int(xy[0], xy[1], 0);
+        }
+        return System.Convert.ChangeType(text, type, Invariant);
+    }
+
+    static Color Colour(string hex)
+    {
+        int rgb = int.Parse(hex.TrimStart('#'), NumberStyles.HexNumber);
+        return new Color((rgb >> 16 & 255) / 255f, (rgb >> 8 & 255) / 255f, (rgb & 255) / 255f);
+    }
+
+    static float Number(string text)
+    {
+        return float.Parse(text, Invariant);
+    }
+
+    static IEnumerable<GameObject> Active()
+    {
+        return Engine.SceneObjects.Where(g => g.activeInHierarchy).ToList();
+    }
+
+    static GameObject Named(string name)
+    {
+        return Active().FirstOrDefault(g => g.name == name) ?? throw new ArgumentException("no active object " + name);
+    }
+
+    static void SetValue(GameObject target, string value)
+    {
+        if (target.GetComponent<TMP_InputField>() is TMP_InputField input) input.text = value;
+        else if (target.GetComponent<Slider>() is Slider slider) slider.value = Number(value);
+        else if (target.GetComponent<Scrollbar>() is Scrollbar scroll) scroll.value = Number(value);
+        else throw new ArgumentException(target.name + " takes no value");
+    }
+
+    // Holds the mouse button over map cell (x, y) for one frame.
+    void MouseFrame(int button, int x, int y, bool pressed)
+    {
+        Tilemap tilemap = Get<Tilemap>() ?? throw new InvalidOperationException("no map in this scene");
+        Input.mousePosition = Camera.main.WorldToScreenPoint(tilemap.GetCellCenterWorld(new Vector3Int(x, y, 0)));
+        Input.HoldMouseButton(button, pressed);
+        Engine.Frame();
+    }
+
+    void Drag(int button, int x1, int y1, int x2, int y2)
+    {
+        int steps = Math.Max(Math.Abs(x2 - x1), Math.Abs(y2 - y1));
+        for (int i = 0; i <= steps; i++)
+        {
+            float t = steps == 0 ? 0 : (float)i / steps;
+            MouseFrame(button, (int)Math.Round(x1 + (x2 - x1) * t), (int)Math.Round(y1 + (y2 - y1) * t), i == 0);
+        }
+    }
+
+    // A pointer click at (x, y) from the bottom left corner of a UI object's rect.
+    static void Point(GameObject target, float x, float y)
+    {
+        Vector2 size = ((RectTransform)target.transform).sizeDelta;
+        var data = new PointerEventData(EventSystem.current) { position = target.transform.position + new Vector3(x - size.x / 2, y - size.y / 2, 0) };
+        EventSystem.current.pointerOverUI = true;
+        target.GetComponent<IPointerClickHandler>().OnPointerClick(data);
+    }
+
+    static void Show()
+    {
+        Console.WriteLine("scene: " + SceneManager.GetActiveScene().name);
+        foreach (GameObject g in Active())
+        {
+            if (g.GetComponent<Text>() is Text text) Console.WriteLine(g.name + ": " + text.text);
+            if (g.GetComponent<TMP_Text>() is TMP_Text tmp) Console.WriteLine(g.name + ": " + tmp.text);
+            if (g.GetComponent<TMP_InputField>() is TMP_InputField input) Console.WriteLine(g.name + " [input]: " + input.text);
+            if (g.GetComponent<Slider>() is Slider slider) Console.WriteLine(g.name + " [slider]: " + slider.value.ToString(Invariant));
+            if (g.GetComponent<Image>() is Image image) Console.WriteLine(g.name + " [image]: " + image.color + " fill " + image.fillAmount.ToString("0.##", Invariant));
+        }
+    }
+
+    void Map()
+    {
+        Tilemap tilemap = Get<Tilemap>() ?? throw new InvalidOperationException("no map in this scene");
+        MapController tiles = Get<MapController>();
+        var legend = new List<(char symbol, Color color, string name)>
+        {
+            ('.', Color.white, "white land"), (':', Color.gray, "gray land"), ('#', Color.black, "black land"),
+            ('^', tiles.mountColor.GetComponent<SpriteRenderer>().color, "mountains"), ('+', Color.cyan, "protected")
+        };
+        for (int i = 1; i < tiles.kingdomColors.Count; i++)
+        {
+            legend.Insert(i - 1, ((char)('A' + (i - 1) % 26), tiles.kingdomColors[i], tiles.kingdomNames[i]));
+        }
+        var seen = new HashSet<char>();
+        BoundsInt bounds = tilemap.cellBounds;
+        for (int y = bounds.max.y - 1; y >= bounds.min.y; y--)
+        {
+            var row = new StringBuilder();
+            for (int x = bounds.min.x; x < bounds.max.x; x++)
+            {
+                Color c = tilemap.GetColor(new Vector3Int(x, y, 0));
+                char symbol = legend.FirstOrDefault(l => l.color == c).symbol;
+                row.Append(symbol == default ? '?' : symbol);
+                seen.Add(symbol);
+            }
+            Console.WriteLine(row);
+        }
+        foreach (var l in legend.Where(l => seen.Contains(l.symbol))) Console.WriteLine(l.symbol + " " + l.name);
+    }
+
+    // Runs the action and returns what it logged, consecutive repeats folded into one line.
+    static string Capture(Action action)
+    {
+        TextWriter console = Console.Out;
+        var log = new StringWriter();
+        Console.SetOut(log);
+        try
+        {
+            action();
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        var folded = new StringBuilder();
+        string[] lines = log.ToString().Split('\n', StringSplitOptions.RemoveEmptyEntries);
+        for (int i = 0; i < lines.Length;)
+        {
+            int n = 1;
+            while (i + n < lines.Length && lines[i + n] == lines[i]) n++;
+            folded.Append(lines[i].TrimEnd('\r')).Append(n > 1 ? " (x" + n + ")" : "").Append('\n');
+            i += n;
+        }
+        return folded.ToString();
+    }
+}
