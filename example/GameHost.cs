@@ -18,6 +18,8 @@ using UnityEngine.UI;
 public class GameHost
 {
     static readonly CultureInfo Invariant = CultureInfo.InvariantCulture;
+    // What show and map print, after the folded log lines.
+    readonly StringBuilder report = new StringBuilder();
 
     // What the first frame, at the main menu, logged.
     public string Output { get; }
@@ -37,9 +39,10 @@ public class GameHost
     {
         string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0) return "";
+        report.Clear();
         try
         {
-            return Capture(() => Do(words[0], words.Skip(1).ToArray()));
+            return Capture(() => Do(words[0], words.Skip(1).ToArray())) + report;
         }
         catch (Exception e) when (e is FormatException || e is ArgumentException || e is InvalidOperationException || e is IndexOutOfRangeException)
         {
@@ -186,16 +189,16 @@ public class GameHost
         target.GetComponent<IPointerClickHandler>().OnPointerClick(data);
     }
 
-    static void Show()
+    void Show()
     {
-        Console.WriteLine("scene: " + SceneManager.GetActiveScene().name);
+        report.AppendLine("scene: " + SceneManager.GetActiveScene().name);
         foreach (GameObject g in Active())
         {
-            if (g.GetComponent<Text>() is Text text) Console.WriteLine(g.name + ": " + text.text);
-            if (g.GetComponent<TMP_Text>() is TMP_Text tmp) Console.WriteLine(g.name + ": " + tmp.text);
-            if (g.GetComponent<TMP_InputField>() is TMP_InputField input) Console.WriteLine(g.name + " [input]: " + input.text);
-            if (g.GetComponent<Slider>() is Slider slider) Console.WriteLine(g.name + " [slider]: " + slider.value.ToString(Invariant));
-            if (g.GetComponent<Image>() is Image image) Console.WriteLine(g.name + " [image]: " + image.color + " fill " + image.fillAmount.ToString("0.##", Invariant));
+            if (g.GetComponent<Text>() is Text text) report.AppendLine(g.name + ": " + text.text);
+            if (g.GetComponent<TMP_Text>() is TMP_Text tmp) report.AppendLine(g.name + ": " + tmp.text);
+            if (g.GetComponent<TMP_InputField>() is TMP_InputField input) report.AppendLine(g.name + " [input]: " + input.text);
+            if (g.GetComponent<Slider>() is Slider slider) report.AppendLine(g.name + " [slider]: " + slider.value.ToString(Invariant));
+            if (g.GetComponent<Image>() is Image image) report.AppendLine(g.name + " [image]: " + image.color + " fill " + image.fillAmount.ToString("0.##", Invariant));
         }
     }
 
@@ -224,9 +227,9 @@ public class GameHost
                 row.Append(symbol == default ? '?' : symbol);
                 seen.Add(symbol);
             }
-            Console.WriteLine(row);
+            report.AppendLine(row.ToString());
         }
-        foreach (var l in legend.Where(l => seen.Contains(l.symbol))) Console.WriteLine(l.symbol + " " + l.name);
+        foreach (var l in legend.Where(l => seen.Contains(l.symbol))) report.AppendLine(l.symbol + " " + l.name);
     }
 
     // Runs the action and returns what it logged, consecutive repeats folded into one line.
