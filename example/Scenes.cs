@@ -32,9 +32,9 @@ public static class Scenes
         menu.mainMenuPanel = Obj("MainMenuPanel");
         menu.newGamePanel = Obj("NewGamePanel", null, false);
         menu.loadGamePanel = Obj("LoadGamePanel", null, false);
-        Ui<Text>("MainMenuTitle", menu.mainMenuPanel).text = "Main menu";
-        Ui<Text>("NewGameTitle", menu.newGamePanel).text = "New game: pick a map";
-        Ui<Text>("LoadGameTitle", menu.loadGamePanel).text = "Load a game";
+        Ui<Text>("MainMenuTitle", menu.mainMenuPanel).text = "Welcome";
+        Ui<Text>("NewGameTitle", menu.newGamePanel).text = "Pick a map";
+        Ui<Text>("LoadGameTitle", menu.loadGamePanel).text = "Saved games";
         var load = menu.loadGamePanel.AddComponent<SaveLoadMenu>();
         load.loadPanel = Obj("LoadList", menu.loadGamePanel).transform;
         load.loadButton = Prefab("LoadButton", typeof(Button));

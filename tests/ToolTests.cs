@@ -51,13 +51,13 @@ public class ToolTests
         Assert.Equal("Sussex", tiles.kingdomNames[1]);
         Assert.False(brush.editNameInput.gameObject.activeSelf);
 
-        host.Do("call NationPainter.editLeaderButton", "set EditLeaderInput Ine", "call NationPainter.editLeaderButton");
-        Assert.Equal("Ine", tiles.leaderNames[1]);
-        Assert.Equal("Ruler: Ine", brush.inspectorLeader.text);
-        host.Do("call NationPainter.editLeaderButton", "set EditLeaderInput Offa", "call GameMenu.BeginTyping", "call GameMenu.BeginLeadering", "key Return");
-        Assert.Equal("Offa", tiles.leaderNames[1]);
-        host.Do("call NationPainter.editLeaderButton", "set EditLeaderInput Penda", "call NationPainter.ConfirmLeaderChange");
-        Assert.Equal("Penda", tiles.leaderNames[1]);
+        host.Do("call NationPainter.editLeaderButton", "set EditLeaderInput Ceadda", "call NationPainter.editLeaderButton");
+        Assert.Equal("Ceadda", tiles.leaderNames[1]);
+        Assert.Equal("Ruler: Ceadda", brush.inspectorLeader.text);
+        host.Do("call NationPainter.editLeaderButton", "set EditLeaderInput Wulfhere", "call GameMenu.BeginTyping", "call GameMenu.BeginLeadering", "key Return");
+        Assert.Equal("Wulfhere", tiles.leaderNames[1]);
+        host.Do("call NationPainter.editLeaderButton", "set EditLeaderInput Oslac", "call NationPainter.ConfirmLeaderChange");
+        Assert.Equal("Oslac", tiles.leaderNames[1]);
         Assert.False(brush.editLeaderInput.gameObject.activeSelf);
     }
 

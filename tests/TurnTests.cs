@@ -12,11 +12,11 @@ public class TurnTests
     {
         GameHost host = Play.Start();
         host.Do("call MainMenuController.loadBrit");
-        string[] sliders = { "LargeExpand", "MediumExpand", "SmallExpand", "Split", "SmallSplit", "Union", "NewNation", "NewLeader", "BuildCastle" };
+        string[] sliders = { "LargeExpandSlider", "MediumExpandSlider", "SmallExpandSlider", "SplitSlider", "SmallSplitSlider", "UnionSlider", "NewNationSlider", "NewLeaderSlider", "BuildCastleSlider" };
         string[] handlers = { "largeExpandSlider", "mediumExpandSlider", "smallExpandSlider", "splitSlider", "smallSplitSlider", "unionSlider", "newNationSlider", "newLeaderSlider", "buildCastleSlider" };
         for (int i = 0; i < sliders.Length; i++)
         {
-            host.Do($"set {sliders[i]}Slider {i + 10}", "call CardWeightMenu." + handlers[i]);
+            host.Do($"set {sliders[i]} {i + 10}", "call CardWeightMenu." + handlers[i]);
         }
         host.Do("set DrawSlider 77", "call CardWeightMenu.drawingSlider", "call CardWeightMenu.confirmWeights");
 
