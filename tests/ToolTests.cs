@@ -69,8 +69,13 @@ public class ToolTests
         var tiles = host.Get<MapController>();
         host.Do("click 0 5 5", "call NationPainter.editColorButton");
         Assert.True(brush.colorEditor.activeSelf);
-        host.Do("set HueSlider 0.6", "call colorPicker.UpdateSVImage", "point SVImage 50 100");
-        Color picked = Color.HSVToRGB(0.6f, 0.5f, 1f);
+        host.Do("set HueSlider 0.6", "call colorPicker.UpdateSVImage", "point SVImage 50 50");
+        Color picked = Color.HSVToRGB(0.6f, 0.5f, 0.5f);
+        Assert.Equal(picked, host.Get<colorPicker>().currColor);
+        var svImage = host.Get<SVImageControl>();
+        svImage.OnDrag(new UnityEngine.EventSystems.PointerEventData(null) { position = svImage.transform.position + new Vector3(20, 30, 0) });
+        Assert.Equal(Color.HSVToRGB(0.6f, 0.7f, 0.8f), host.Get<colorPicker>().currColor);
+        svImage.OnDrag(new UnityEngine.EventSystems.PointerEventData(null) { position = svImage.transform.position });
         Assert.Equal(picked, host.Get<colorPicker>().currColor);
         host.Do("call NationPainter.editColorButton");
         Assert.False(brush.colorEditor.activeSelf);
