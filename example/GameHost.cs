@@ -70,7 +70,7 @@ public class GameHost
                     .FirstOrDefault(b => b != null && b.GetComponentInChildren<Text>()?.text == label)
                     ?? throw new ArgumentException("no button shows " + label);
                 EventSystem.current.pointerOverUI = true;
-                button.onClick.Invoke();
+                Handler(button.onClick.Invoke);
                 Engine.Frame();
                 break;
             case "set":
@@ -117,8 +117,11 @@ public class GameHost
         MethodInfo method = component.GetType().GetMethods().FirstOrDefault(m => m.Name == parts[1] && m.GetParameters().Length == args.Length)
             ?? throw new ArgumentException("no " + target + " taking " + args.Length + " arguments");
         object[] values = method.GetParameters().Select((p, i) => Convert(args[i], p.ParameterType)).ToArray();
-        object result = method.Invoke(component, values);
-        if (result is int || result is float || result is bool || result is string) Console.WriteLine("= " + result);
+        Handler(() =>
+        {
+            object result = method.Invoke(component, values);
+            if (result is int || result is float || result is bool || result is string) Console.WriteLine("= " + result);
+        });
     }
 
     static object Convert(string text, Type type)
@@ -186,7 +189,20 @@ public class GameHost
         Vector2 size = ((RectTransform)target.transform).sizeDelta;
         var data = new PointerEventData(EventSystem.current) { position = target.transform.position + new Vector3(x - size.x / 2, y - size.y / 2, 0) };
         EventSystem.current.pointerOverUI = true;
-        target.GetComponent<IPointerClickHandler>().OnPointerClick(data);
+        Handler(() => target.GetComponent<IPointerClickHandler>().OnPointerClick(data));
+    }
+
+    // Runs a script's handler; what it throws is logged, as the engine does, and the game goes on.
+    static void Handler(Action handler)
+    {
+        try
+        {
+            handler();
+        }
+        catch (Exception e)
+        {
+            Engine.Report(e is TargetInvocationException t ? t.InnerException : e);
+        }
     }
 
     void Show()

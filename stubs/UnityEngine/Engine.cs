@@ -188,7 +188,8 @@ namespace UnityEngine
             }
         }
 
-        static void Report(Exception e)
+        // Logs what a script threw and keeps it in Exceptions; the game goes on.
+        public static void Report(Exception e)
         {
             Exceptions.Add(e);
             Console.WriteLine(e.GetType().Name + ": " + e.Message);
