@@ -9,9 +9,16 @@ using Xunit;
 // Starts the game as a player does, through the example host, in a fresh save folder.
 static class Play
 {
+    static readonly string SaveRoot = Path.Combine(Path.GetTempPath(), "game-tests");
+
+    static Play()
+    {
+        if (Directory.Exists(SaveRoot)) Directory.Delete(SaveRoot, true);
+    }
+
     public static GameHost Start(string saves = null)
     {
-        saves ??= Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+        saves ??= Path.Combine(SaveRoot, Guid.NewGuid().ToString("N"));
         UnityEngine.Random.InitState(7);
         return new GameHost(saves);
     }
