@@ -44,7 +44,7 @@ public class GameHost
         {
             return Capture(() => Do(words[0], words.Skip(1).ToArray())) + report;
         }
-        catch (Exception e) when (e is FormatException || e is ArgumentException || e is InvalidOperationException || e is IndexOutOfRangeException)
+        catch (Exception e)
         {
             return "? " + e.Message + "\n";
         }
