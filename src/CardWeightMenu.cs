@@ -84,6 +84,7 @@ public class CardWeightMenu : MonoBehaviour
 
     public void confirmWeights()
     {
+        card.allCards.Clear();
         card.allCards.Add(new Card { cardName = StringTable.s(), weight = largeExpand });
         card.allCards.Add(new Card { cardName = StringTable.t(), weight = mediumExpand });
         card.allCards.Add(new Card { cardName = StringTable.u(), weight = smallExpand });

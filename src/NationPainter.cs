@@ -223,6 +223,7 @@ public class NationPainter : MonoBehaviour {
                         inspectorName.gameObject.SetActive(true);
                         editNameInput.gameObject.SetActive(false);
                         editNameInput.text = null;
+                        isEditingName = false;
                     }
                 }
             }

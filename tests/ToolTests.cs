@@ -62,6 +62,20 @@ public class ToolTests
     }
 
     [Fact]
+    public void ClickingUnclaimedLandClosesTheNameEditor()
+    {
+        GameHost host = Wessex();
+        host.Deck(StringTable.y());
+        host.Do("click 1 5 5", "key Space");
+        host.Found("Mercia", 5, 30, 0.6f);
+        var brush = host.Get<NationPainter>();
+        host.Do("click 0 5 5", "call NationPainter.editNationNameButton", "click 0 60 5", "click 0 5 30", "call NationPainter.editNationNameButton");
+        Assert.Equal("Mercia", host.Get<MapController>().kingdomNames[2]);
+        Assert.True(brush.editNameInput.gameObject.activeSelf);
+        Assert.Equal("Mercia", brush.editNameInput.text);
+    }
+
+    [Fact]
     public void ColourEditorRecoloursTheNation()
     {
         GameHost host = Wessex();

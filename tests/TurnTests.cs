@@ -27,6 +27,10 @@ public class TurnTests
         Assert.Equal(77f, host.Get<NationPainter>().maxPower);
         Assert.Equal(77f, host.Get<NationPainter>().normalPower);
         Assert.False(host.Get<GameMenu>().exitObject.activeSelf);
+
+        host.Do("key Escape", "call GameMenu.Weights", "set LargeExpandSlider 0", "call CardWeightMenu.largeExpandSlider", "call CardWeightMenu.confirmWeights");
+        Assert.Equal(names, deck.Select(c => c.cardName));
+        Assert.Equal(0f, deck[0].weight);
     }
 
     [Fact]
