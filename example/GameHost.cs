@@ -89,7 +89,8 @@ public class GameHost
                 MouseFrame(int.Parse(args[0]), int.Parse(args[1]), int.Parse(args[2]), true);
                 break;
             case "drag":
-                Drag(int.Parse(args[0]), int.Parse(args[1]), int.Parse(args[2]), int.Parse(args[3]), int.Parse(args[4]));
+                if (int.TryParse(args[0], out int mouseButton)) Drag(mouseButton, int.Parse(args[1]), int.Parse(args[2]), int.Parse(args[3]), int.Parse(args[4]));
+                else DragAcross(Named(args[0]), Number(args[1]), Number(args[2]), Number(args[3]), Number(args[4]));
                 break;
             case "point":
                 Point(Named(args[0]), Number(args[1]), Number(args[2]));
@@ -175,21 +176,40 @@ public class GameHost
 
     void Drag(int button, int x1, int y1, int x2, int y2)
     {
-        int steps = Math.Max(Math.Abs(x2 - x1), Math.Abs(y2 - y1));
-        for (int i = 0; i <= steps; i++)
+        Along(x2 - x1, y2 - y1, t => MouseFrame(button, (int)Math.Round(x1 + (x2 - x1) * t), (int)Math.Round(y1 + (y2 - y1) * t), t == 0));
+    }
+
+    // Drags the pointer across a UI object's rect from (x1, y1) to (x2, y2), one drag event and frame a unit.
+    static void DragAcross(GameObject target, float x1, float y1, float x2, float y2)
+    {
+        Along(x2 - x1, y2 - y1, t =>
         {
-            float t = steps == 0 ? 0 : (float)i / steps;
-            MouseFrame(button, (int)Math.Round(x1 + (x2 - x1) * t), (int)Math.Round(y1 + (y2 - y1) * t), i == 0);
-        }
+            PointerEventData data = PointerAt(target, x1 + (x2 - x1) * t, y1 + (y2 - y1) * t);
+            Handler(() => target.GetComponent<IDragHandler>().OnDrag(data));
+            Engine.Frame();
+        });
+    }
+
+    // Calls step with t from 0 to 1, one step a unit along the longer side.
+    static void Along(float dx, float dy, Action<float> step)
+    {
+        int steps = (int)Math.Ceiling(Math.Max(Math.Abs(dx), Math.Abs(dy)));
+        for (int i = 0; i <= steps; i++) step(steps == 0 ? 0 : (float)i / steps);
     }
 
     // A pointer click at (x, y) from the bottom left corner of a UI object's rect.
     static void Point(GameObject target, float x, float y)
     {
-        Vector2 size = ((RectTransform)target.transform).sizeDelta;
-        var data = new PointerEventData(EventSystem.current) { position = target.transform.position + new Vector3(x - size.x / 2, y - size.y / 2, 0) };
-        EventSystem.current.pointerOverUI = true;
+        PointerEventData data = PointerAt(target, x, y);
         Handler(() => target.GetComponent<IPointerClickHandler>().OnPointerClick(data));
+    }
+
+    // The pointer over the UI at (x, y) from the bottom left corner of the object's rect.
+    static PointerEventData PointerAt(GameObject target, float x, float y)
+    {
+        Vector2 size = ((RectTransform)target.transform).sizeDelta;
+        EventSystem.current.pointerOverUI = true;
+        return new PointerEventData(EventSystem.current) { position = target.transform.position + new Vector3(x - size.x / 2, y - size.y / 2, 0) };
     }
 
     // Runs a script's handler; what it throws is logged, as the engine does, and the game goes on.
@@ -208,6 +228,10 @@ public class GameHost
     void Show()
     {
         report.AppendLine("scene: " + SceneManager.GetActiveScene().name);
+        if (Camera.main is Camera cam)
+        {
+            report.AppendLine(string.Format(Invariant, "camera: position ({0:0.##}, {1:0.##}) size {2:0.##}", cam.transform.position.x, cam.transform.position.y, cam.orthographicSize));
+        }
         foreach (GameObject g in Active())
         {
             if (g.GetComponent<Text>() is Text text) report.AppendLine(g.name + ": " + text.text);
@@ -215,6 +239,17 @@ public class GameHost
             if (g.GetComponent<TMP_InputField>() is TMP_InputField input) report.AppendLine(g.name + " [input]: " + input.text);
             if (g.GetComponent<Slider>() is Slider slider) report.AppendLine(g.name + " [slider]: " + slider.value.ToString(Invariant));
             if (g.GetComponent<Image>() is Image image) report.AppendLine(g.name + " [image]: " + image.color + " fill " + image.fillAmount.ToString("0.##", Invariant));
+        }
+        if (Get<PixelGrid>() is PixelGrid grid && grid.GetComponent<SpriteRenderer>()?.sprite is Sprite sprite)
+        {
+            for (int y = 0; y < grid.height; y++)
+            {
+                for (int x = 0; x < grid.width; x++)
+                {
+                    Color pixel = sprite.texture.GetPixel(x, y);
+                    if (pixel != grid.defaultColor) report.AppendLine($"PixelGrid ({x}, {y}): {pixel}");
+                }
+            }
         }
     }
 

@@ -59,6 +59,7 @@ public static class Scenes
         var menu = Obj("GameMenu").AddComponent<GameMenu>();
         menu.exitObject = Obj("PauseMenu");
         menu.exitMenu = Obj("ExitMenu", menu.exitObject, false);
+        Ui<Text>("ExitMenuTitle", menu.exitMenu).text = "Paused";
         menu.saveMenu = Obj("SaveMenu", menu.exitObject, false);
         menu.loadMenu = Obj("LoadMenu", menu.exitObject, false);
         menu.weightMenu = Obj("WeightMenu", menu.exitObject);
@@ -110,7 +111,9 @@ public static class Scenes
         brush.editNameInput = Ui<TMP_InputField>("EditNameInput", brush.inspectorObject, false);
         brush.editLeaderInput = Ui<TMP_InputField>("EditLeaderInput", brush.inspectorObject, false);
         brush.uniteButton = Obj("UniteButton", null, false);
+        Ui<Text>("UniteButtonTitle", brush.uniteButton).text = "Unite";
         brush.colorEditor = Obj("ColorEditor", null, false);
+        Ui<Text>("ColorEditorTitle", brush.colorEditor).text = "Edit colour";
         brush.colPic = colPic;
 
         tileMan.tilemap = tilemap;
@@ -152,7 +155,9 @@ public static class Scenes
         menu.save = save;
         menu.tileMan = tileMan;
 
-        Obj("NameTagToggle").AddComponent<NameTagToggle>().nameTag = Obj("NameTag");
+        var nameTag = Obj("NameTag");
+        Ui<Text>("NameTagTitle", nameTag).text = "Name tag";
+        Obj("NameTagToggle").AddComponent<NameTagToggle>().nameTag = nameTag;
         Obj("PixelGrid").AddComponent<PixelGrid>();
         Obj("LeaderNames").AddComponent<leaderNames>();
     }

@@ -86,10 +86,9 @@ public class ToolTests
         host.Do("set HueSlider 0.6", "call colorPicker.UpdateSVImage", "point SVImage 50 50");
         Color picked = Color.HSVToRGB(0.6f, 0.5f, 0.5f);
         Assert.Equal(picked, host.Get<colorPicker>().currColor);
-        var svImage = host.Get<SVImageControl>();
-        svImage.OnDrag(new UnityEngine.EventSystems.PointerEventData(null) { position = svImage.transform.position + new Vector3(20, 30, 0) });
+        host.Do("drag SVImage 50 50 70 80");
         Assert.Equal(Color.HSVToRGB(0.6f, 0.7f, 0.8f), host.Get<colorPicker>().currColor);
-        svImage.OnDrag(new UnityEngine.EventSystems.PointerEventData(null) { position = svImage.transform.position });
+        host.Do("drag SVImage 70 80 50 50");
         Assert.Equal(picked, host.Get<colorPicker>().currColor);
         host.Do("call NationPainter.editColorButton");
         Assert.False(brush.colorEditor.activeSelf);
