@@ -317,7 +317,7 @@ public class MapController : MonoBehaviour
         card.nextTurn = true;
         esc.enabled = true;
         card.isBuilt = true;
-        brush.currCoroutine = StartCoroutine(brush.SelectionRoutine());
+        brush.currCoroutine = brush.StartCoroutine(brush.SelectionRoutine());
     }
 
     public void SubmitCityName()
@@ -329,7 +329,7 @@ public class MapController : MonoBehaviour
         card.nextTurn = true;
         esc.enabled = true;
         card.isBuilt = true;
-        brush.currCoroutine = StartCoroutine(brush.SelectionRoutine());
+        brush.currCoroutine = brush.StartCoroutine(brush.SelectionRoutine());
     }
 
     public void ProtectWideRadius(Vector3Int center, int kingdomOfFort)
@@ -359,7 +359,7 @@ public class MapController : MonoBehaviour
         card.nextTurn = true;
         esc.enabled = true;
         card.isBuilt = true;
-        brush.currCoroutine = StartCoroutine(brush.SelectionRoutine());
+        brush.currCoroutine = brush.StartCoroutine(brush.SelectionRoutine());
     }
 
     public void ProtectTilesInRadius(Vector3Int center, int radius, int kingdomOfFort)

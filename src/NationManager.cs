@@ -1138,7 +1138,7 @@ public class NationManager : MonoBehaviour
                     {
                     isUniting = true;
                     cardText.text = StringTable.bhe();
-                    brush.currCoroutine = StartCoroutine(brush.SelectionRoutine());
+                    brush.currCoroutine = brush.StartCoroutine(brush.SelectionRoutine());
                     brush.uniteButton.SetActive(true);
                     }
                     else
@@ -1159,14 +1159,14 @@ public class NationManager : MonoBehaviour
                     tileMan.terrainTraits[brush.pickedLeader] = terrainTrait[Random.Range(0, terrainTrait.Count)];
                     
                     brush.selectedNation = 0;
-                    brush.currCoroutine = StartCoroutine(brush.SelectionRoutine());
+                    brush.currCoroutine = brush.StartCoroutine(brush.SelectionRoutine());
                 }
                 
             if(drawnCard.cardName == StringTable.ba())
             {
                 cardText.text = StringTable.bhg();
                 nextTurn = false;
-                brush.currCoroutine = StartCoroutine(brush.ClearRoutine());
+                brush.currCoroutine = brush.StartCoroutine(brush.ClearRoutine());
             }
         }
         }
@@ -1299,7 +1299,7 @@ public class NationManager : MonoBehaviour
             {
                 isUniting = true;
                 cardText.text = StringTable.bhe();
-                brush.currCoroutine = StartCoroutine(brush.SelectionRoutine());
+                brush.currCoroutine = brush.StartCoroutine(brush.SelectionRoutine());
                 if(hasUnited == false)
                 {
                     brush.uniteButton.SetActive(true);
@@ -1331,13 +1331,13 @@ public class NationManager : MonoBehaviour
             if(isBuilt)
             {
                 nextTurn = true;
-                brush.currCoroutine = StartCoroutine(brush.SelectionRoutine());
+                brush.currCoroutine = brush.StartCoroutine(brush.SelectionRoutine());
             }
             if(!isBuilt)
             {
                 cardText.text = StringTable.bhg();
                 nextTurn = false;
-                brush.currCoroutine = StartCoroutine(brush.ClearRoutine());
+                brush.currCoroutine = brush.StartCoroutine(brush.ClearRoutine());
             }
         }
     }

@@ -45,6 +45,17 @@ static class Play
         host.Get<NationManager>().allCards.ForEach(c => c.weight = c.cardName == card ? 1 : 0);
     }
 
+    // The next draw, a large expand for the nation at (5, 5), stops the routine that the last card left
+    // running: clicking the nation's own land then only conquers.
+    public static void NextDrawOnlyConquers(this GameHost host)
+    {
+        host.Deck(StringTable.s());
+        host.Do("click 1 5 5");
+        string turn = host.Do("key Space", "click 0 6 5");
+        Assert.DoesNotContain("(pick)", turn);
+        Assert.DoesNotContain("created fort", turn);
+    }
+
     public static string Do(this GameHost host, params string[] lines)
     {
         string output = "";

@@ -46,6 +46,7 @@ public class SaveTests
         host.Do("call MainMenuController.loadGames", "press realm");
         Assert.Equal(StringTable.cf(), SceneManager.GetActiveScene().name);
         Assert.Equal(saved, State(host));
+        host.NextDrawOnlyConquers();
     }
 
     [Fact]

@@ -139,6 +139,7 @@ public class TurnTests
         Assert.Equal(total, Tiles(host, 1));
         Assert.Equal(0, Tiles(host, 2));
         Assert.False(host.Get<NationManager>().isUniting);
+        host.NextDrawOnlyConquers();
     }
 
     [Fact]
@@ -157,6 +158,7 @@ public class TurnTests
         Assert.Contains(tiles.terrainTraits[1], card.terrainTrait);
         host.Do("frames 1");
         Assert.Equal(StringTable.bgn(), card.cardText.text);
+        host.NextDrawOnlyConquers();
     }
 
     [Fact]
@@ -184,6 +186,8 @@ public class TurnTests
             Assert.False(tiles.nameCity.activeSelf);
             Assert.True(tiles.esc.enabled && card.nextTurn && card.isBuilt);
         }
+        host.NextDrawOnlyConquers();
+        Assert.Equal(3, tiles.fortLocations.Count);
     }
 
     [Fact]

@@ -79,9 +79,9 @@ namespace UnityEngine
             Input.EndFrame();
         }
 
-        internal static Coroutine StartCoroutine(IEnumerator routine)
+        internal static Coroutine StartCoroutine(IEnumerator routine, MonoBehaviour owner)
         {
-            var co = new Coroutine { routine = routine };
+            var co = new Coroutine { routine = routine, owner = owner };
             Step(co);
             if (!co.stopped) coroutines.Add(co);
             return co;

@@ -137,12 +137,13 @@ namespace UnityEngine
     {
         public Coroutine StartCoroutine(IEnumerator routine)
         {
-            return Engine.StartCoroutine(routine);
+            return Engine.StartCoroutine(routine, this);
         }
 
+        // As in the engine, only the behaviour that started a routine can stop it.
         public void StopCoroutine(Coroutine routine)
         {
-            if (routine != null) routine.stopped = true;
+            if (routine != null && routine.owner == this) routine.stopped = true;
         }
 
         public static void print(object message)
@@ -154,6 +155,7 @@ namespace UnityEngine
     public sealed class Coroutine
     {
         internal IEnumerator routine;
+        internal MonoBehaviour owner;
         internal bool stopped;
     }
 
