@@ -186,8 +186,14 @@ public class TurnTests
             Assert.False(tiles.nameCity.activeSelf);
             Assert.True(tiles.esc.enabled && card.nextTurn && card.isBuilt);
         }
+        host.Deck(StringTable.y());
+        host.Do("click 1 5 5", "key Space");
+        host.Found("Mercia", 5, 20, 0.5f);
+        host.Deck(StringTable.ba());
+        host.Do("click 1 5 20", "key Space", "click 0 6 20", "set CityNameInput Tamworth", "call MapController.NameCity", "frames 1");
+        Assert.All(tiles.tileDataDict.Values.Where(t => t.kingdomIndex > 0), t => Assert.True(t.isProtected));
         host.NextDrawOnlyConquers();
-        Assert.Equal(3, tiles.fortLocations.Count);
+        Assert.Equal(4, tiles.fortLocations.Count);
     }
 
     [Fact]
