@@ -267,7 +267,7 @@ public class NationPainter : MonoBehaviour {
                     for (int j = -radius; j <= radius; j++) {
                         Vector3Int offset = new Vector3Int(pos.x + i, pos.y + j, pos.z);
                         float distToPos = Mathf.Sqrt(i * i + j * j);
-                        if (distToPos <= brushSize / 2 && tilemap.HasTile(offset) && tileMan.tileDataDict.TryGetValue(offset, out tileData) && (splitNation == tileData.kingdomIndex)) {
+                        if (colorPower > 0f && distToPos <= brushSize / 2 && tilemap.HasTile(offset) && tileMan.tileDataDict.TryGetValue(offset, out tileData) && (splitNation == tileData.kingdomIndex)) {
                             tileMan.AssignTileKingdom(offset, selectedNation, selectedOrigin, pickedLeader);
                             colorPower--;
                         }
@@ -310,7 +310,7 @@ public class NationPainter : MonoBehaviour {
                     for (int j = -radius; j <= radius; j++) {
                         Vector3Int offset = new Vector3Int(pos.x + i, pos.y + j, pos.z);
                         float distToPos = Mathf.Sqrt(i * i + j * j);
-                        if ((distToPos <= brushSize / 2 && tilemap.HasTile(offset) && tileMan.tileDataDict.TryGetValue(offset, out tileData) && (selectedNation != tileData.kingdomIndex))) {
+                        if ((colorPower > 0f && distToPos <= brushSize / 2 && tilemap.HasTile(offset) && tileMan.tileDataDict.TryGetValue(offset, out tileData) && (selectedNation != tileData.kingdomIndex))) {
                             float tempPower = 0; //this is here for the count upon tiles taken
                             //special move for if tile picked is from same origin
                             if (tileData.originIndex == selectedOrigin) {

@@ -58,6 +58,11 @@ public class PixelGrid : MonoBehaviour
 
     public void RedrawTexture()
     {
+        if (gridRenderer.sprite != null)
+        {
+            Destroy(gridRenderer.sprite.texture);
+            Destroy(gridRenderer.sprite);
+        }
         Texture2D gridTexture = new Texture2D(width, height);
 
         

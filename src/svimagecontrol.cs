@@ -13,7 +13,7 @@ public class SVImageControl : MonoBehaviour, IDragHandler, IPointerClickHandler
         _ColorPicker = FindObjectOfType<colorPicker>();
         rectTransform = GetComponent<RectTransform>();
         pickerTransform = pickerImage.GetComponent<RectTransform>();
-        pickerTransform.position = new Vector2(-(rectTransform.sizeDelta.x * 0.5f), -(rectTransform.sizeDelta.y * 0.5f));
+        pickerTransform.localPosition = new Vector2(-(rectTransform.sizeDelta.x * 0.5f), -(rectTransform.sizeDelta.y * 0.5f));
     }
     void UpdateColor(PointerEventData eventData)
     {
