@@ -247,8 +247,8 @@ public class MapController : MonoBehaviour
             // Ensure TileData exists for the current tile position
             if (tileDataDict.TryGetValue(fortPosition, out TileData fortData))
             {
-                // A fort of the tile's own kingdom within the radius keeps it protected
-                fortData.isProtected = fortLocations.Exists(f => tileDataDict.TryGetValue(f, out TileData owner) && owner.kingdomIndex == fortData.kingdomIndex && Vector3Int.Distance(f, fortPosition) <= radius);
+                // Another kingdom's tile stays protected while a fort of its own kingdom covers it
+                fortData.isProtected = fortData.kingdomIndex != kingdomOfFort && fortLocations.Exists(f => tileDataDict.TryGetValue(f, out TileData owner) && owner.kingdomIndex == fortData.kingdomIndex && Vector3Int.Distance(f, fortPosition) <= radius);
                 if (fortData.kingdomIndex == kingdomOfFort)
                 {
                     fortData.isProtected = true;
