@@ -3,7 +3,7 @@ using App.Text;
 
 public class CameraController : MonoBehaviour
 {
-    private Vector3 ct;
+    private Vector3 lastMousePosition;
     public GameMenu escapeState;
     public float moveSpeed = 10f;
     public float scrollSpeed = 5f;
@@ -17,12 +17,12 @@ public class CameraController : MonoBehaviour
     {
         if (escapeState.isTyping == false)
         {
-            Vector3 ad = new Vector3(Input.GetAxis(StringTable.ah()), Input.GetAxis(StringTable.b()), 0);
-            transform.position += ad * moveSpeed * Time.deltaTime;
+            Vector3 move = new Vector3(Input.GetAxis(StringTable.ah()), Input.GetAxis(StringTable.b()), 0);
+            transform.position += move * moveSpeed * Time.deltaTime;
 
             // Zoom in/out on mouse scroll
-            float xc = Input.GetAxis(StringTable.c());
-            Camera.main.orthographicSize -= xc * scrollSpeed;
+            float scroll = Input.GetAxis(StringTable.c());
+            Camera.main.orthographicSize -= scroll * scrollSpeed;
             if(Camera.main.orthographicSize < 1.0f)
             {
                 Camera.main.orthographicSize = 2f;
@@ -40,14 +40,14 @@ public class CameraController : MonoBehaviour
 
             if (Input.GetMouseButtonDown(2))
             {
-                ct = Input.mousePosition;
+                lastMousePosition = Input.mousePosition;
             }
             if (Input.GetMouseButton(2))
             {
-                Vector3 zc = Input.mousePosition - ct;
-                Vector3 zcxzccz = new Vector3(-zc.x * panSpeed, -zc.y * panSpeed, 0);
-                transform.position += zcxzccz;
-                ct = Input.mousePosition;
+                Vector3 mouseDelta = Input.mousePosition - lastMousePosition;
+                Vector3 pan = new Vector3(-mouseDelta.x * panSpeed, -mouseDelta.y * panSpeed, 0);
+                transform.position += pan;
+                lastMousePosition = Input.mousePosition;
             }
         }
     }
