@@ -87,11 +87,11 @@ public class SaveManager : MonoBehaviour
     string folderPath; // Thư mục chứa file lưu
     public NationManager card;
     public NationPainter brush;
-    string dataFiles = ".json";
+    string fileExtension = ".json";
 
     public void RebuildSaveList()
     {
-        DeleteAllFilesInDirectory();
+        ClearSavePanel();
 
         // Lấy danh sách các file lưu
         List<string> saveFiles = ListSaveNames();
@@ -193,7 +193,7 @@ public class SaveManager : MonoBehaviour
             };
             gameSave.origins.Add(originData);
         }
-        saveFilePath = Application.persistentDataPath + fileName + ".json";
+        saveFilePath = Application.persistentDataPath + fileName + fileExtension;
         // Serialize dữ liệu thành JSON
         string jsonData = JsonUtility.ToJson(gameSave, true);
 
@@ -210,11 +210,10 @@ public class SaveManager : MonoBehaviour
 
         if (Directory.Exists(folderPath))
         {
-            string[] txtFiles = Directory.GetFiles(folderPath, "*" + dataFiles);
-            foreach (string txtFile in txtFiles)
+            string[] files = Directory.GetFiles(folderPath, "*" + fileExtension);
+            foreach (string file in files)
             {
-                string connectFileSave = Path.GetFileNameWithoutExtension(txtFile);
-                saveFiles.Add(connectFileSave);
+                saveFiles.Add(Path.GetFileNameWithoutExtension(file));
             }
         }
 
@@ -310,7 +309,7 @@ public class SaveManager : MonoBehaviour
             };
             gameSave.origins.Add(originData);
         }
-        saveFilePath = Application.persistentDataPath + fileName + ".json";
+        saveFilePath = Application.persistentDataPath + fileName + fileExtension;
         // Serialize dữ liệu thành JSON
 
         string jsonData = JsonUtility.ToJson(gameSave, true);
@@ -324,7 +323,7 @@ public class SaveManager : MonoBehaviour
     }
     public void RefreshSaveList()
     {
-        DeleteAllFilesInDirectory();
+        ClearSavePanel();
 
         // Lấy danh sách các file lưu
         List<string> saveFiles = ListSaveNames();
@@ -336,12 +335,12 @@ public class SaveManager : MonoBehaviour
             saveButton.GetComponentInChildren<UnityEngine.UI.Text>().text = fileName;
         }
     }
-    private void DeleteAllFilesInDirectory()
+    private void ClearSavePanel()
     {
         // Dọn dẹp Panel chứa text file save
-        foreach (Transform v in savePanel)
+        foreach (Transform child in savePanel)
         {
-            Destroy(v.gameObject);
+            Destroy(child.gameObject);
         }
     }
     public void SaveGameAsCopy()
@@ -434,7 +433,7 @@ public class SaveManager : MonoBehaviour
             };
             gameSave.origins.Add(originData);
         }
-        saveFilePath = Application.persistentDataPath + fileName + dataFiles;
+        saveFilePath = Application.persistentDataPath + fileName + fileExtension;
         // Serialize dữ liệu thành JSON
 
         string jsonData = JsonUtility.ToJson(gameSave, true);
@@ -544,7 +543,7 @@ public class SaveManager : MonoBehaviour
             };
             gameSave.origins.Add(originData);
         }
-        saveFilePath = Application.persistentDataPath + fileName + ".json";
+        saveFilePath = Application.persistentDataPath + fileName + fileExtension;
         // Serialize dữ liệu thành JSON
         string jsonData = JsonUtility.ToJson(gameSave, true);
 
