@@ -52,12 +52,12 @@ public class MapController : MonoBehaviour
     {
         foreach (Vector3Int fortLocation in fortLocations)
         {
-            if (!tileDataDict.TryGetValue(fortLocation, out TileData ff))
+            if (!tileDataDict.TryGetValue(fortLocation, out TileData fortTile))
             {
-                ff = new TileData();
-                tileDataDict[fortLocation] = ff;
+                fortTile = new TileData();
+                tileDataDict[fortLocation] = fortTile;
             }
-            int kingdomOfFort = ff.kingdomIndex;
+            int kingdomOfFort = fortTile.kingdomIndex;
             ProtectFortRadius(fortLocation, kingdomOfFort);
         }
     }
@@ -196,13 +196,12 @@ public class MapController : MonoBehaviour
         brush.selectedNation = 0;
         ProtectOwnedInRadius(position, 20, data.kingdomIndex);
         fortLocations.Add(position);//add new fort to fort location list
-        GameObject t1 = g.transform.Find("FortNameCityObject").gameObject.transform.Find("BackgroundTOP").gameObject;
-        newCityName = t1.gameObject.GetComponent<TextMeshProUGUI>();
+        newCityName = g.transform.Find("FortNameCityObject").Find("BackgroundTOP").GetComponent<TextMeshProUGUI>();
         brush.StopCoroutine(brush.currCoroutine);
         print("created fort");
     }
     //Moves every tile of one kingdom into the target kingdom.
-    public void UniteKingdoms(int removeIndex, int targetNation, int OriginIndex, int leaderIndex)
+    public void UniteKingdoms(int removeIndex, int targetNation, int originIndex, int leaderIndex)
     {
         foreach (var position in tilemap.cellBounds.allPositionsWithin)
         {
@@ -212,9 +211,9 @@ public class MapController : MonoBehaviour
             {
                 if (data.kingdomIndex == removeIndex)
                 {
-                    data.originIndex = OriginIndex;
+                    data.originIndex = originIndex;
                     data.kingdomIndex = targetNation;
-                    AssignTileKingdom(position, targetNation, OriginIndex, leaderIndex);
+                    AssignTileKingdom(position, targetNation, originIndex, leaderIndex);
                     tilemap.SetColor(position, kingdomColors[targetNation]);
                 }
             }
@@ -228,12 +227,12 @@ public class MapController : MonoBehaviour
     {
         foreach (Vector3Int fortLocation in fortLocations)
         {
-            if (!tileDataDict.TryGetValue(fortLocation, out TileData ff))
+            if (!tileDataDict.TryGetValue(fortLocation, out TileData fortTile))
             {
-                ff = new TileData();
-                tileDataDict[fortLocation] = ff;
+                fortTile = new TileData();
+                tileDataDict[fortLocation] = fortTile;
             }
-            int kingdomOfFort = ff.kingdomIndex;
+            int kingdomOfFort = fortTile.kingdomIndex;
             ProtectFortRadius(fortLocation, kingdomOfFort);
         }
     }
@@ -463,12 +462,12 @@ public class MapController : MonoBehaviour
     {
         foreach (Vector3Int fortLocation in fortLocations)
         {
-            if (!tileDataDict.TryGetValue(fortLocation, out TileData ff))
+            if (!tileDataDict.TryGetValue(fortLocation, out TileData fortTile))
             {
-                ff = new TileData();
-                tileDataDict[fortLocation] = ff;
+                fortTile = new TileData();
+                tileDataDict[fortLocation] = fortTile;
             }
-            int kingdomOfFort = ff.kingdomIndex;
+            int kingdomOfFort = fortTile.kingdomIndex;
             ProtectFortRadius(fortLocation, kingdomOfFort);
         }
     }
@@ -519,16 +518,15 @@ public class MapController : MonoBehaviour
 
         foreach (var cardSave in saveData.cards)
         {
-            Card card1 = new Card { cardName = cardSave.cardName, weight = cardSave.weight };
-            card.allCards.Add(card1);
+            card.allCards.Add(new Card { cardName = cardSave.cardName, weight = cardSave.weight });
         }
         foreach (var fortSave in saveData.forts)
         {
-            Forts forter = new Forts { location = fortSave.location, name = fortSave.name };
-            forts.Add(forter);
-            GameObject g = Instantiate(city, forter.location, Quaternion.identity);
+            Forts fort = new Forts { location = fortSave.location, name = fortSave.name };
+            forts.Add(fort);
+            GameObject g = Instantiate(city, fort.location, Quaternion.identity);
             g.transform.SetParent(markers.transform, true);
-            g.transform.Find("FortNameCityObject").Find("BackgroundTOP").gameObject.GetComponent<TextMeshProUGUI>().text = forter.name;
+            g.transform.Find("FortNameCityObject").Find("BackgroundTOP").GetComponent<TextMeshProUGUI>().text = fort.name;
         }
         // Restore kingdom names
         kingdomNames = new List<string>(saveData.kingdoms.Count);
@@ -616,12 +614,12 @@ public class MapController : MonoBehaviour
     {
         foreach (Vector3Int fortLocation in fortLocations)
         {
-            if (!tileDataDict.TryGetValue(fortLocation, out TileData ff))
+            if (!tileDataDict.TryGetValue(fortLocation, out TileData fortTile))
             {
-                ff = new TileData();
-                tileDataDict[fortLocation] = ff;
+                fortTile = new TileData();
+                tileDataDict[fortLocation] = fortTile;
             }
-            int kingdomOfFort = ff.kingdomIndex;
+            int kingdomOfFort = fortTile.kingdomIndex;
             ProtectFortRadius(fortLocation, kingdomOfFort);
         }
     }
@@ -807,12 +805,12 @@ public class MapController : MonoBehaviour
     {
         foreach (Vector3Int fortLocation in fortLocations)
         {
-            if (!tileDataDict.TryGetValue(fortLocation, out TileData ff))
+            if (!tileDataDict.TryGetValue(fortLocation, out TileData fortTile))
             {
-                ff = new TileData();
-                tileDataDict[fortLocation] = ff;
+                fortTile = new TileData();
+                tileDataDict[fortLocation] = fortTile;
             }
-            int kingdomOfFort = ff.kingdomIndex;
+            int kingdomOfFort = fortTile.kingdomIndex;
             ProtectFortRadius(fortLocation, kingdomOfFort);
         }
     }
