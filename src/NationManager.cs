@@ -1166,7 +1166,7 @@ public class NationManager : MonoBehaviour
             {
                 cardText.text = StringTable.bhg();
                 nextTurn = false;
-                brush.currCoroutine = brush.StartCoroutine(brush.ClearRoutine());
+                brush.currCoroutine = brush.StartCoroutine(brush.PlaceCityRoutine());
             }
         }
         }
@@ -1337,7 +1337,7 @@ public class NationManager : MonoBehaviour
             {
                 cardText.text = StringTable.bhg();
                 nextTurn = false;
-                brush.currCoroutine = brush.StartCoroutine(brush.ClearRoutine());
+                brush.currCoroutine = brush.StartCoroutine(brush.PlaceCityRoutine());
             }
         }
     }

@@ -155,7 +155,7 @@ public class NationPainter : MonoBehaviour {
         if (colorPower > maxPower) {
             maxPower = colorPower;
         }
-        if ((colorPower <= 0f)) {
+        if (colorPower <= 0f) {
             colorPower = 0f;
             maxPower = normalPower;
         }
@@ -176,7 +176,7 @@ public class NationPainter : MonoBehaviour {
             mediumBrush();
         }
         if (Input.GetKey(KeyCode.Alpha3)) {
-            bigBrush(); ;
+            bigBrush();
         }
     }
 
@@ -310,7 +310,7 @@ public class NationPainter : MonoBehaviour {
                     for (int j = -radius; j <= radius; j++) {
                         Vector3Int offset = new Vector3Int(pos.x + i, pos.y + j, pos.z);
                         float distToPos = Mathf.Sqrt(i * i + j * j);
-                        if ((colorPower > 0f && distToPos <= brushSize / 2 && tilemap.HasTile(offset) && tileMan.tileDataDict.TryGetValue(offset, out tileData) && (selectedNation != tileData.kingdomIndex))) {
+                        if (colorPower > 0f && distToPos <= brushSize / 2 && tilemap.HasTile(offset) && tileMan.tileDataDict.TryGetValue(offset, out tileData) && (selectedNation != tileData.kingdomIndex)) {
                             float tempPower = 0; //this is here for the count upon tiles taken
                             //special move for if tile picked is from same origin
                             if (tileData.originIndex == selectedOrigin) {
@@ -401,15 +401,14 @@ public class NationPainter : MonoBehaviour {
     }
 
     //left click = place a city on a tile owned by the selected nation
-    public IEnumerator ClearRoutine() {
+    public IEnumerator PlaceCityRoutine() {
         while (true) {
             if (Input.GetMouseButton(0) && (!card.nextTurn)) { //could be click and drag, but most free
                 Vector3Int pos = tilemap.WorldToCell(cam.ScreenToWorldPoint(Input.mousePosition));
-                Vector3Int newPos = new Vector3Int(pos.x, pos.y, pos.z);
                 TileData tileData;
 
-                if (tilemap.HasTile(newPos) && tileMan.tileDataDict.TryGetValue(newPos, out tileData) && (selectedNation == tileData.kingdomIndex)) { //only if owned by nation selected
-                    tileMan.PlaceCity(newPos);
+                if (tilemap.HasTile(pos) && tileMan.tileDataDict.TryGetValue(pos, out tileData) && (selectedNation == tileData.kingdomIndex)) { //only if owned by nation selected
+                    tileMan.PlaceCity(pos);
                 }
             }
 
