@@ -25,7 +25,6 @@ public class NationManager : MonoBehaviour
     public int tileCount;
     
     public int turnCount = 0;
-    int dh = 100;
     public TMP_Text turnText;
     
     public bool isCreated;
@@ -982,20 +981,20 @@ public class NationManager : MonoBehaviour
         float randomNum;
         float cumWeight;
         
-        foreach (Card a in allCards) 
+        foreach (Card card in allCards) 
         {
-        totalWeight += a.weight;
+        totalWeight += card.weight;
         }
 
         randomNum = UnityEngine.Random.Range(0f, totalWeight);
         cumWeight = 0f;
 
-        foreach (Card a in allCards) 
+        foreach (Card card in allCards) 
         {
-            cumWeight += a.weight;
+            cumWeight += card.weight;
             if (randomNum < cumWeight)
             {
-                return a;
+                return card;
             }
         }
         return null;
