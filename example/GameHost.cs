@@ -86,7 +86,7 @@ public class GameHost
                 Engine.Frame();
                 break;
             case "click":
-                MouseFrame(int.Parse(args[0]), int.Parse(args[1]), int.Parse(args[2]), true);
+                MouseFrame(int.Parse(args[0]), CellPoint(int.Parse(args[1]), int.Parse(args[2])), true);
                 break;
             case "drag":
                 if (int.TryParse(args[0], out int mouseButton)) Drag(mouseButton, int.Parse(args[1]), int.Parse(args[2]), int.Parse(args[3]), int.Parse(args[4]));
@@ -165,18 +165,27 @@ public class GameHost
         else throw new ArgumentException(target.name + " takes no value");
     }
 
-    // Holds the mouse button over map cell (x, y) for one frame.
-    void MouseFrame(int button, int x, int y, bool pressed)
+    // The screen point of map cell (x, y) under the camera as it stands.
+    Vector3 CellPoint(int x, int y)
     {
         Tilemap tilemap = Get<Tilemap>() ?? throw new InvalidOperationException("no map in this scene");
-        Input.mousePosition = Camera.main.WorldToScreenPoint(tilemap.GetCellCenterWorld(new Vector3Int(x, y, 0)));
+        return Camera.main.WorldToScreenPoint(tilemap.GetCellCenterWorld(new Vector3Int(x, y, 0)));
+    }
+
+    // Holds the mouse button at a screen point for one frame.
+    static void MouseFrame(int button, Vector3 point, bool pressed)
+    {
+        Input.mousePosition = point;
         Input.HoldMouseButton(button, pressed);
         Engine.Frame();
     }
 
+    // Moves the pointer along the cells' screen points, all taken as the drag starts, as a mouse moves whatever the camera does.
     void Drag(int button, int x1, int y1, int x2, int y2)
     {
-        Along(x2 - x1, y2 - y1, t => MouseFrame(button, (int)Math.Round(x1 + (x2 - x1) * t), (int)Math.Round(y1 + (y2 - y1) * t), t == 0));
+        List<Vector3> points = new List<Vector3>();
+        Along(x2 - x1, y2 - y1, t => points.Add(CellPoint((int)Math.Round(x1 + (x2 - x1) * t), (int)Math.Round(y1 + (y2 - y1) * t))));
+        for (int i = 0; i < points.Count; i++) MouseFrame(button, points[i], i == 0);
     }
 
     // Drags the pointer across a UI object's rect from (x1, y1) to (x2, y2), one drag event and frame a unit.
